@@ -10,6 +10,7 @@ using UnityEngine;
 public static class Player {
 
 	public static void Boot () {
+		Time.time = 0;
 		Time.timeScale = 1;
 		Engine.objects.Clear();
 		Engine.scenes["Scene0"] = Scene0.Build;

@@ -60,7 +60,7 @@ public static class Scene0 {
 		chors.patelChorPrefab2 = units[5];
 		chors.policePrefab = units[6];
 		chors.timeSignal = 1.5f;
-		chors.rowSpeed = 3;
+		chors.rowSpeed = 4;
 		chors.difficultyTime = 10;
 		chors.speedFactor = 1;
 		GameObject powerUpsManager = Make("PowerUpsManager", 0, 0, 0, null);

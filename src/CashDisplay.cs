@@ -22,9 +22,6 @@ public class CashDisplay : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(moneySound,Camera.mainCamera.transform.position) ;
 			if(current > target )
 				current = target ;
-			// The value snaps straight to target, so the display lands on the final amount in a
-			// single frame.
-			current = target ;
 			text.text = current.ToString()+ " $" ;
 		}
 	}

@@ -133,11 +133,10 @@ public class Manager : MonoBehaviour {
 		gpgl.SendMessage("submitToCash",cash) ;
 	
 		
-		// highScoreCash is only kept in memory here; it is read from PlayerPrefs but never written
-		// back.
 		if(cash>highScoreCash)
 		{
 			highScoreCash = cash ;
+			PlayerPrefs.SetInt("HighestCash",highScoreCash) ;
 			gameOverCashData.SendMessage("HighScoreBool",true) ;
 		}
 		else

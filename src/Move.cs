@@ -23,12 +23,12 @@ public class Move : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Steps 0.01*rowSpeed per frame toward the target's x, so pace depends on frame rate; a
+		// Steps rowSpeed per second of game time toward the target's x, so a pause stops it; a
 		// unit already at the target's x keeps moving left.
 		if(!(target.position.x <= transform.position.x))  //move right
-			transform.position = new Vector3(transform.position.x + 0.01f*(rowSpeed),transform.position.y,transform.position.z);
+			transform.position = new Vector3(transform.position.x + Time.deltaTime*(rowSpeed),transform.position.y,transform.position.z);
 		else  //move left
-			transform.position = new Vector3(transform.position.x - 0.01f*(rowSpeed),transform.position.y,transform.position.z);
+			transform.position = new Vector3(transform.position.x - Time.deltaTime*(rowSpeed),transform.position.y,transform.position.z);
 		// A freeze eases speed toward a third of the start speed, otherwise back toward the start
 		// speed.
 		if(slow == true)

@@ -61,7 +61,7 @@ public class PowerSpawn : MonoBehaviour {
 					// Two out of three times the x is mirrored to the other side.
 					int randomSide = Random.Range(0,3);
 					if(randomSide > 0)
-						iceX = xright - xleft - iceX;
+						iceX = xleft + xright - iceX;
 					GameObject ice = (GameObject) Instantiate(icePrefab, new Vector3(iceX,GameObject.Find("Row" + iceRow).transform.position.y, -0.2f), Quaternion.identity);
 				}
 			}
