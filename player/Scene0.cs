@@ -68,7 +68,7 @@ public static class Scene0 {
 		powers.icePrefab = ice;
 		powers.moneyPrefab = money;
 		powers.timeSignal = 0.5f;
-		powers.moneySpeed = 1;
+		powers.moneySpeed = 0.6f;
 		powers.xleft = -6;
 		powers.xright = 6;
 		powers.xdist = -1;

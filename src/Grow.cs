@@ -13,7 +13,7 @@ public class Grow : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		Vector3 scale = transform.localScale ;
-		scale.x = transform.localScale.x + growSpeed *0.01f ;
+		scale.x = transform.localScale.x + growSpeed *Time.deltaTime ;
 		transform.localScale = scale ;
 		// Both sides are rounded, so growth finishes once x rounds up to targetScale, e.g. 2.5 and
 		// above for a target of 3.

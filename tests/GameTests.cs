@@ -267,17 +267,20 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void PauseStopsTimeAndUnitsUntilResume () {
+	public void PauseStopsTimeUnitsAndBagsUntilResume () {
 		Engine.Tap(GameObject.Find("Start"));
 		Engine.Run(2);
 		Engine.Tap(GameObject.Find("Pause"));
 		Assert.Null(GameObject.Find("Pause"));
 		GameObject unit = Units()[0];
 		float x = unit.transform.position.x;
+		Transform bar = GameObject.FindGameObjectsWithTag("Money")[0].transform.GetChild(1);
+		float scale = bar.localScale.x;
 		string timer = Text("Timer");
 		int units = Units().Length;
 		Engine.Run(3);
 		Assert.Equal(x, unit.transform.position.x);
+		Assert.Equal(scale, bar.localScale.x);
 		Assert.Equal(timer, Text("Timer"));
 		Assert.Equal(units, Units().Length);
 		Engine.Tap(GameObject.Find("Resume"));
