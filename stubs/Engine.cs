@@ -47,7 +47,7 @@ public class MonoBehaviour : Component {
 
 public class Transform : Component {
 
-	public Vector3 localPosition;
+	internal Vector3 localPosition;
 	public Vector3 localScale = new Vector3(1, 1, 1);
 	public Vector3 localEulerAngles;
 	internal List<Transform> children = new List<Transform>();

@@ -27,7 +27,7 @@ public class GameTests {
 	}
 
 	static GameObject[] Units () {
-		return Array.FindAll(Engine.objects.ToArray(), g => g.activeInHierarchy && g.GetComponent<Move>() != null);
+		return Engine.objects.FindAll(g => g.activeInHierarchy && g.GetComponent<Move>() != null).ToArray();
 	}
 
 	/// <summary>
@@ -45,6 +45,11 @@ public class GameTests {
 		PowerUps.SendMessage("MoneySpawn");
 		Engine.Run(0.6f);
 		return GameObject.FindGameObjectsWithTag("Money")[0];
+	}
+
+	static void ThiefWalksInto (GameObject bag) {
+		int row = (int)Math.Round((3.5f - bag.transform.position.y) / 1.75f);
+		Spawn(Chors.saadaChorPrefab, row, -3).GetComponent<Move>().rowSpeed = 4;
 	}
 
 	/// <summary>
@@ -142,8 +147,7 @@ public class GameTests {
 		Assert.Equal("1", Text("Bags"));
 		Assert.DoesNotContain(bag, Engine.objects);
 		bag = Bag();
-		int row = (int)Math.Round((3.5f - bag.transform.position.y) / 1.75f);
-		Spawn(Chors.saadaChorPrefab, row, -3).GetComponent<Move>().rowSpeed = 4;
+		ThiefWalksInto(bag);
 		Assert.Contains("plays bagsLose", Output(() => Engine.Run(1)));
 		Assert.Equal("0", Text("Bags"));
 		Assert.DoesNotContain(bag, Engine.objects);
@@ -152,8 +156,7 @@ public class GameTests {
 	[Fact]
 	public void ABagTakenWithNoBagsSavedEndsTheGame () {
 		GameObject bag = Bag();
-		int row = (int)Math.Round((3.5f - bag.transform.position.y) / 1.75f);
-		Spawn(Chors.saadaChorPrefab, row, -3).GetComponent<Move>().rowSpeed = 4;
+		ThiefWalksInto(bag);
 		Assert.Contains("plays lose", Output(() => Engine.Run(1)));
 		Assert.True(GameObject.Find("GameManager").GetComponent<Manager>().gameOver);
 	}
@@ -178,6 +181,7 @@ public class GameTests {
 			GameObject[] ice = GameObject.FindGameObjectsWithTag("Ice");
 			Assert.Single(ice);
 			Assert.InRange(ice[0].transform.position.x, -6, 6);
+			// Left in place, the cube keeps the next one from spawning.
 			if(i % 2 == 0)
 				Engine.Tap(ice[0]);
 		}
