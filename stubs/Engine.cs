@@ -138,13 +138,8 @@ public class GameObject : Object {
 
 	internal bool Call (string method, object value) {
 		bool taken = false;
-		foreach(Component c in components.ToArray()) {
-			MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if(m == null)
-				continue;
-			m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[] { value });
-			taken = true;
-		}
+		foreach(Component c in components.ToArray())
+			taken |= Engine.Send(c, method, value);
 		return taken;
 	}
 
@@ -198,12 +193,12 @@ public static class Engine {
 			foreach(Component c in g.components.ToArray())
 				if(c is MonoBehaviour b && !b.started && g.activeInHierarchy) {
 					b.started = true;
-					Send(b, "Start");
+					Send(b, "Start", null);
 				}
 		foreach(GameObject g in all)
 			foreach(Component c in g.components.ToArray())
 				if(c is MonoBehaviour b && b.started && g.activeInHierarchy)
-					Send(b, "Update");
+					Send(b, "Update", null);
 		Touch();
 		See();
 		Flush();
@@ -221,10 +216,15 @@ public static class Engine {
 		Flush();
 	}
 
-	static void Send (Component c, string method) {
+	/// <summary>
+	/// Calls the method, private ones too, on one component, if it has one of that name.
+	/// </summary>
+	internal static bool Send (Component c, string method, object value) {
 		MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-		if(m != null)
-			m.Invoke(c, null);
+		if(m == null)
+			return false;
+		m.Invoke(c, m.GetParameters().Length == 0 ? null : new object[] { value });
+		return true;
 	}
 
 	static void Touch () {
