@@ -114,6 +114,9 @@ public class Manager : MonoBehaviour {
 	
 	void GameOver()
 	{
+		// A police tapped once the game is over must not add the round's cash to the bank again.
+		if(gameOver)
+			return ;
 		timeSpent = timerText.text ;
 		AudioSource.PlayClipAtPoint(loseSound, Camera.mainCamera.transform.position) ;
 		gameOverScreen.SendMessage("Show",true) ;

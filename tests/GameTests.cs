@@ -222,6 +222,8 @@ public class GameTests {
 		Assert.Equal("258 $", Text("GameOverCash"));
 		Assert.Equal("358 $", Text("Bank"));
 		Assert.Equal(358, PlayerPrefs.GetInt("BankMoney"));
+		Engine.Tap(Spawn(Chors.policePrefab, 3, 0));
+		Assert.Equal(358, PlayerPrefs.GetInt("BankMoney"));
 		Assert.True(GameObject.Find("GameOver").transform.position.y > -0.1f);
 		Assert.False(Chors.go);
 		LeaderboardService boards = GameObject.Find("Leaderboards").GetComponent<LeaderboardService>();
