@@ -16,9 +16,8 @@ public class Animate : MonoBehaviour {
 		// PingPong runs r from 0 up to 2*max and back, so after subtracting max the z angle swings
 		// between -max and +max.
 		r = Mathf.PingPong(Time.time*speed,2*max);
-		float as1 = r - max ;
 		Vector3 angles = transform.localEulerAngles ;
-		angles.z = as1 ;
+		angles.z = r - max ;
 		transform.localEulerAngles = angles ;
 		
 	}
