@@ -28,7 +28,7 @@ public class ClickDetect : MonoBehaviour {
 		GameObject[] saadaChors = GameObject.FindGameObjectsWithTag("SaadaChor") ;
 		GameObject[] patelChors = GameObject.FindGameObjectsWithTag("PatelChor") ;
 		GameObject[] polices = GameObject.FindGameObjectsWithTag("Police") ;
-		GameObject[] curr = GameObject.FindGameObjectsWithTag("Money") ;
+		GameObject[] moneyBags = GameObject.FindGameObjectsWithTag("Money") ;
 		GameObject[] ice = GameObject.FindGameObjectsWithTag("Ice") ;
 		foreach(GameObject x in saadaChors)
 		{
@@ -42,7 +42,7 @@ public class ClickDetect : MonoBehaviour {
 		{
 			Destroy(x) ;
 		}
-		foreach(GameObject x in curr)
+		foreach(GameObject x in moneyBags)
 		{
 			Destroy(x) ;
 		}

@@ -35,12 +35,12 @@ public class HomeClick : MonoBehaviour {
 		gameOver.SendMessage("Show",false) ;
 		mainMenu.SendMessage("Show",true) ;
 		GameObject.Find("GameManager").SendMessage("Reset") ; 
-		GameObject[] saadachors = GameObject.FindGameObjectsWithTag("SaadaChor") ;
+		GameObject[] saadaChors = GameObject.FindGameObjectsWithTag("SaadaChor") ;
 		GameObject[] patelChors = GameObject.FindGameObjectsWithTag("PatelChor") ;
-		GameObject[] curr = GameObject.FindGameObjectsWithTag("Money") ;
+		GameObject[] moneyBags = GameObject.FindGameObjectsWithTag("Money") ;
 		GameObject[] polices = GameObject.FindGameObjectsWithTag("Police") ;
 		GameObject[] ice = GameObject.FindGameObjectsWithTag("Ice") ;
-		foreach(GameObject x in saadachors)
+		foreach(GameObject x in saadaChors)
 		{
 			Destroy(x) ;
 		}
@@ -52,7 +52,7 @@ public class HomeClick : MonoBehaviour {
 		{
 			Destroy(x) ;
 		}
-		foreach(GameObject x in curr)
+		foreach(GameObject x in moneyBags)
 		{
 			Destroy(x) ;
 		}
