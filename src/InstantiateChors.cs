@@ -74,32 +74,32 @@ public class InstantiateChors : MonoBehaviour {
 			int rownum = Random.Range(1,5) ;
 			int sidenum = Random.Range(0,2) ;
 			pos = GameObject.Find("Row"+ rownum).transform.GetChild(sidenum).transform.position ;
-			int rndm = Random.Range(0,8) ;
+			int chorType = Random.Range(0,8) ;
 				
 			// Values 3 to 7 of 0..7 choose patel prefabs, 0 to 2 saada; policeProb widens the
 			// police share, e.g. 0 gives 1 in 4.
-			if(rndm > 2)
+			if(chorType > 2)
 			{
-				int a = Random.Range(0,4+policeProb) ;
-				if(a == 0)
+				int prefabNum = Random.Range(0,4+policeProb) ;
+				if(prefabNum == 0)
 					chorClone = (GameObject)Instantiate(patelChorPrefab,pos,Quaternion.identity) ;
-				else if(a == 1)
+				else if(prefabNum == 1)
 					chorClone = (GameObject)Instantiate(patelChorPrefab1,pos,Quaternion.identity) ;
-				else if(a == 2)
+				else if(prefabNum == 2)
 					chorClone = (GameObject)Instantiate(patelChorPrefab2,pos,Quaternion.identity) ;
-				else if(a >= 3)
+				else if(prefabNum >= 3)
 					chorClone = (GameObject)Instantiate(policePrefab,pos,Quaternion.identity) ;
 			}
 			else
 			{
-				int b = Random.Range(0,4 + policeProb) ;
-				if(b == 0)
+				int prefabNum = Random.Range(0,4 + policeProb) ;
+				if(prefabNum == 0)
 					chorClone = (GameObject)Instantiate(saadaChorPrefab,pos,Quaternion.identity) ;
-				else if(b == 1)
+				else if(prefabNum == 1)
 					chorClone = (GameObject)Instantiate(saadaChorPrefab1,pos,Quaternion.identity) ;
-				else if(b == 2)
+				else if(prefabNum == 2)
 					chorClone = (GameObject)Instantiate(saadaChorPrefab2,pos,Quaternion.identity) ;
-				else if(b >= 3)
+				else if(prefabNum >= 3)
 					chorClone = (GameObject)Instantiate(policePrefab,pos,Quaternion.identity) ;
 			}
 
@@ -109,8 +109,8 @@ public class InstantiateChors : MonoBehaviour {
 			mvt.rowSpeed = rowSpeed ;
 			time += timeSignal;
 			// Each spawn also triggers a power-up: money in 4 of 7 cases, ice otherwise.
-			int rnd = Random.Range(0,7) ;
-			if(rnd < 4)
+			int powerUpNum = Random.Range(0,7) ;
+			if(powerUpNum < 4)
 				GameObject.Find("PowerUpsManager").SendMessage("MoneySpawn") ;
 			else
 				GameObject.Find("PowerUpsManager").SendMessage("IceSpawn") ;
