@@ -62,7 +62,7 @@ public class PowerSpawn : MonoBehaviour {
 					int randomSide = Random.Range(0,3);
 					if(randomSide > 0)
 						iceX = xleft + xright - iceX;
-					GameObject ice = (GameObject) Instantiate(icePrefab, new Vector3(iceX,GameObject.Find("Row" + iceRow).transform.position.y, -0.2f), Quaternion.identity);
+					Instantiate(icePrefab, new Vector3(iceX,GameObject.Find("Row" + iceRow).transform.position.y, -0.2f), Quaternion.identity);
 				}
 			}
 			time += timeSignal;
